@@ -344,6 +344,7 @@ public class ResultDriftManager : MonoBehaviour
             yield return null;
         }
 
+        PlayerStats.money += score;
         PlayerPrefs.SetInt("Money", PlayerStats.money);
 
         backBtnObj.SetActive(true);
