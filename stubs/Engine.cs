@@ -21,7 +21,7 @@ namespace UnityEngine
 
         public static List<GameObject> objects = new List<GameObject>();
         public static float time;
-        public static int frameCount;
+        static int frameCount;
         internal static List<KeyValuePair<float, GameObject>> destroyAt = new List<KeyValuePair<float, GameObject>>();
         internal static string sceneToLoad;
         static List<Routine> routines = new List<Routine>();

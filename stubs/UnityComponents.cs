@@ -12,18 +12,16 @@ namespace UnityEngine
     {
         public Vector2 velocity;
         public float angularVelocity;
-        public float mass = 1;
-        public float inertia = 1;
 
-        /// <summary>A continuous force over one fixed step.</summary>
+        /// <summary>A continuous force over one fixed step, on a body of mass 1.</summary>
         public void AddForce(Vector2 force)
         {
-            velocity = velocity + force * (Time.fixedDeltaTime / mass);
+            velocity = velocity + force * Time.fixedDeltaTime;
         }
 
         public void AddTorque(float torque)
         {
-            angularVelocity += torque * Time.fixedDeltaTime / inertia;
+            angularVelocity += torque * Time.fixedDeltaTime;
         }
     }
 
