@@ -75,22 +75,22 @@ public static class Scenes
     {
         DriftManager manager = Add<DriftManager>("DriftManager");
         manager.roadPrefab = new GameObject("Road_sector");
-        manager.donutPrefabSmall = Prefab("Donut_small", "Cube");
-        manager.donutPrefabMed = Prefab("Donut_medium", "Cube");
-        manager.donutPrefabBig = Prefab("Donut_big", "Cube");
-        manager.curve_1 = Prefab("Curve_1", "Cube");
-        manager.curve_2 = Prefab("Curve_2", "Cube");
-        manager.linePrefab_1 = Prefab("Line_1", "Cube");
-        manager.watch = Prefab("Watch", "Watch");
-        manager.trafficBots_1 = Prefab("Traffic_bot_1", "Untagged");
-        manager.trafficBots_2 = Prefab("Traffic_bot_2", "Untagged");
-        manager.trafficBots_3 = Prefab("Traffic_bot_3", "Untagged");
+        manager.donutPrefabSmall = Collidable("Donut_small", "Cube");
+        manager.donutPrefabMed = Collidable("Donut_medium", "Cube");
+        manager.donutPrefabBig = Collidable("Donut_big", "Cube");
+        manager.curve_1 = Collidable("Curve_1", "Cube");
+        manager.curve_2 = Collidable("Curve_2", "Cube");
+        manager.linePrefab_1 = Collidable("Line_1", "Cube");
+        manager.watch = Collidable("Watch", "Watch");
+        manager.trafficBots_1 = Collidable("Traffic_bot_1", "Untagged");
+        manager.trafficBots_2 = Collidable("Traffic_bot_2", "Untagged");
+        manager.trafficBots_3 = Collidable("Traffic_bot_3", "Untagged");
         foreach (string parent in new[] { "Road", "Cubes", "Watches", "Traffic" })
         {
             new GameObject(parent).tag = parent;
         }
 
-        GameObject player = Prefab("Player", "Player");
+        GameObject player = Collidable("Player", "Player");
         player.AddComponent<Rigidbody2D>();
         DriftCarController car = player.AddComponent<DriftCarController>();
         player.AddComponent<PlayerDrift>();
@@ -98,7 +98,7 @@ public static class Scenes
         manager.DriftCarController = car;
         manager.playerCar = Add<Image>("Player_car_image");
 
-        ResultDriftManager result = Prefab("Finish_line", "Untagged").AddComponent<ResultDriftManager>();
+        ResultDriftManager result = Collidable("Finish_line", "Untagged").AddComponent<ResultDriftManager>();
         result.ads = result.gameObject.AddComponent<AdsManager>();
         manager.finishLine = result.transform;
         Fill(result);
@@ -168,12 +168,12 @@ public static class Scenes
         return new GameObject(name).AddComponent<T>();
     }
 
-    static GameObject Prefab(string name, string tag)
+    static GameObject Collidable(string name, string tag)
     {
-        GameObject prefab = new GameObject(name);
-        prefab.tag = tag;
-        prefab.AddComponent<Collider2D>();
-        return prefab;
+        GameObject collidable = new GameObject(name);
+        collidable.tag = tag;
+        collidable.AddComponent<Collider2D>();
+        return collidable;
     }
 
     /// <summary>
