@@ -29,7 +29,7 @@ public class SwipeTest : MonoBehaviour
 
     }
 
-    void FixedUpdate()
+    void Update()
     {
 
         if (Input.touchCount > 0)

@@ -68,7 +68,7 @@ public class Swipe : MonoBehaviour
                             rb.velocity = new Vector2(100f, 0);
                             // Position is checked only once, when the swipe ends; the velocity
                             // then stays until the next swipe.
-                            if(recTransform.position.x <= -50f)
+                            if(recTransform.position.x >= 50f)
                             {
                                 rb.velocity = Vector2.zero;
                                 
@@ -79,7 +79,7 @@ public class Swipe : MonoBehaviour
                         else if (dir < 0)
                         {
                             rb.velocity = new Vector2(-100f, 0);
-                            if (recTransform.position.x <= 50f)
+                            if (recTransform.position.x <= -50f)
                             {
                                 rb.velocity = Vector2.zero;
 

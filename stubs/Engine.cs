@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine's player loop, as one small host-side class. Frame(seconds) runs
-// one frame: Start once, FixedUpdate, Update and OnGUI of each active script; then the coroutines,
+// one frame: Start once, FixedUpdate once for each whole fixed step of Time.fixedDeltaTime that has
+// passed (so a frame may have none), Update and OnGUI of each active script; then the coroutines,
 // Invoke calls and Destroy calls that are due; then Rigidbody2D bodies move (no collisions); a scene
 // load asked for during the frame takes effect at its end.
 using System;
@@ -21,6 +22,7 @@ namespace UnityEngine
 
         public static List<GameObject> objects = new List<GameObject>();
         public static float time;
+        static float fixedTime;
         static int frameCount;
         internal static List<KeyValuePair<float, GameObject>> destroyAt = new List<KeyValuePair<float, GameObject>>();
         internal static string sceneToLoad;
@@ -36,6 +38,7 @@ namespace UnityEngine
             destroyAt.Clear();
             sceneToLoad = null;
             time = 0;
+            fixedTime = 0;
             frameCount = 0;
         }
 
@@ -44,7 +47,6 @@ namespace UnityEngine
             frameCount++;
             time += seconds;
             Time.deltaTime = seconds;
-            Time.fixedDeltaTime = seconds;
 
             foreach (MonoBehaviour behaviour in Behaviours())
             {
@@ -54,7 +56,14 @@ namespace UnityEngine
                     behaviour.Call("Start");
                 }
             }
-            foreach (string message in new[] { "FixedUpdate", "Update", "OnGUI" })
+            for (; fixedTime + Time.fixedDeltaTime <= time; fixedTime += Time.fixedDeltaTime)
+            {
+                foreach (MonoBehaviour behaviour in Behaviours())
+                {
+                    behaviour.Call("FixedUpdate");
+                }
+            }
+            foreach (string message in new[] { "Update", "OnGUI" })
             {
                 foreach (MonoBehaviour behaviour in Behaviours())
                 {
