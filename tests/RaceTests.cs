@@ -90,13 +90,17 @@ public class RaceTests : GameTest
         Swipe(100, 300);
         Assert.Equal(100, body.velocity.x);
         // The lanes' edges are x -50 and 50: a swipe moves off an edge and stops at the outer one.
-        foreach (float[] swipe in new[] { new float[] { -50, 300, 100 }, new float[] { 50, 300, 0 }, new float[] { 50, 100, -100 }, new float[] { -50, 100, 0 } })
+        float SwipeAt(float x, float toX)
         {
             body.velocity = Vector2.zero;
-            car.transform.position = new Vector3(swipe[0], 0, 0);
-            Swipe(200, swipe[1]);
-            Assert.Equal(swipe[2], body.velocity.x);
+            car.transform.position = new Vector3(x, 0, 0);
+            Swipe(200, toX);
+            return body.velocity.x;
         }
+        Assert.Equal(100, SwipeAt(-50, 300));
+        Assert.Equal(0, SwipeAt(50, 300));
+        Assert.Equal(-100, SwipeAt(50, 100));
+        Assert.Equal(0, SwipeAt(-50, 100));
 
         Engine.Reset();
         new GameObject("AudioManager").AddComponent<AudioManager>();
@@ -113,7 +117,7 @@ public class RaceTests : GameTest
         Assert.Equal(0, lane.transform.position.x);
     }
 
-    /// <summary>Touches down in one frame and lifts in the next; at 60 frames a second the first has no physics step.</summary>
+    /// <summary>Touches down in one frame and lifts in the next. Right after Engine.Reset, the first of the two has no physics step.</summary>
     static void Swipe(float fromX, float toX)
     {
         Input.touches = new[] { new Touch { position = new Vector2(fromX, 500), phase = TouchPhase.Began } };
