@@ -23,7 +23,7 @@ public class Params
     public static int driftLevelAmount = CsvDriftManager.levels.Count;
 
     public static int rateUsCounter;
-    public static bool isNonify;
+    public static bool isNotify;
 
     /// <summary>
     /// The target score in the level table's row for currentDriftLevel.

@@ -352,7 +352,7 @@ public class QuestManager : MonoBehaviour
 
         PlayerPrefs.SetInt("ClaimQuestReward_1", 1);
 
-        Params.isNonify = false;
+        Params.isNotify = false;
         PlayerPrefs.DeleteKey("Notify");
 
         CheckClaimReward();
@@ -368,7 +368,7 @@ public class QuestManager : MonoBehaviour
 
         PlayerPrefs.SetInt("ClaimQuestReward_2", 1);
 
-        Params.isNonify = false;
+        Params.isNotify = false;
         PlayerPrefs.DeleteKey("Notify");
 
         CheckClaimReward();
@@ -384,7 +384,7 @@ public class QuestManager : MonoBehaviour
 
         PlayerPrefs.SetInt("ClaimQuestReward_3", 1);
 
-        Params.isNonify = false;
+        Params.isNotify = false;
         PlayerPrefs.DeleteKey("Notify");
 
         CheckClaimReward();
@@ -400,7 +400,7 @@ public class QuestManager : MonoBehaviour
 
         PlayerPrefs.SetInt("ClaimQuestReward_4", 1);
 
-        Params.isNonify = false;
+        Params.isNotify = false;
         PlayerPrefs.DeleteKey("Notify");
 
         CheckClaimReward();
@@ -416,7 +416,7 @@ public class QuestManager : MonoBehaviour
 
         PlayerPrefs.SetInt("ClaimQuestReward_5", 1);
 
-        Params.isNonify = false;
+        Params.isNotify = false;
         PlayerPrefs.DeleteKey("Notify");
 
         CheckClaimReward();
@@ -432,7 +432,7 @@ public class QuestManager : MonoBehaviour
 
         PlayerPrefs.SetInt("ClaimQuestReward_6", 1);
 
-        Params.isNonify = false;
+        Params.isNotify = false;
         PlayerPrefs.DeleteKey("Notify");
 
         CheckClaimReward();
@@ -448,7 +448,7 @@ public class QuestManager : MonoBehaviour
 
         PlayerPrefs.SetInt("ClaimQuestReward_7", 1);
 
-        Params.isNonify = false;
+        Params.isNotify = false;
         PlayerPrefs.DeleteKey("Notify");
 
         CheckClaimReward();
@@ -464,7 +464,7 @@ public class QuestManager : MonoBehaviour
 
         PlayerPrefs.SetInt("ClaimQuestReward_8", 1);
 
-        Params.isNonify = false;
+        Params.isNotify = false;
         PlayerPrefs.DeleteKey("Notify");
 
         CheckClaimReward();
@@ -480,7 +480,7 @@ public class QuestManager : MonoBehaviour
 
         PlayerPrefs.SetInt("ClaimQuestReward_9", 1);
 
-        Params.isNonify = false;
+        Params.isNotify = false;
         PlayerPrefs.DeleteKey("Notify");
 
         CheckClaimReward();
@@ -496,7 +496,7 @@ public class QuestManager : MonoBehaviour
 
         PlayerPrefs.SetInt("ClaimQuestReward_10", 1);
 
-        Params.isNonify = false;
+        Params.isNotify = false;
         PlayerPrefs.DeleteKey("Notify");
 
         CheckClaimReward();
@@ -512,7 +512,7 @@ public class QuestManager : MonoBehaviour
 
         PlayerPrefs.SetInt("ClaimQuestReward_11", 1);
 
-        Params.isNonify = false;
+        Params.isNotify = false;
         PlayerPrefs.DeleteKey("Notify");
 
         CheckClaimReward();
@@ -528,7 +528,7 @@ public class QuestManager : MonoBehaviour
 
         PlayerPrefs.SetInt("ClaimQuestReward_12", 1);
 
-        Params.isNonify = false;
+        Params.isNotify = false;
         PlayerPrefs.DeleteKey("Notify");
 
         CheckClaimReward();
@@ -544,7 +544,7 @@ public class QuestManager : MonoBehaviour
 
         PlayerPrefs.SetInt("ClaimQuestReward_13", 1);
 
-        Params.isNonify = false;
+        Params.isNotify = false;
         PlayerPrefs.DeleteKey("Notify");
 
         CheckClaimReward();
