@@ -16,7 +16,7 @@ public class Swipe : MonoBehaviour
    
     public Rigidbody2D rb;
 
-    private RectTransform recTransform;
+    private RectTransform rectTransform;
 
     private Vector3 destination;
 
@@ -26,7 +26,7 @@ public class Swipe : MonoBehaviour
         // Overwrites any Rigidbody2D assigned in the inspector with the one on this object.
         rb = GetComponent<Rigidbody2D>();
 
-        recTransform = GetComponent<RectTransform>();
+        rectTransform = GetComponent<RectTransform>();
 
 
         destination = new Vector3(transform.position.x + 250f, transform.position.y, transform.position.z);
@@ -68,7 +68,7 @@ public class Swipe : MonoBehaviour
                             rb.velocity = new Vector2(100f, 0);
                             // Position is checked only once, when the swipe ends; the velocity
                             // then stays until the next swipe.
-                            if(recTransform.position.x >= 50f)
+                            if(rectTransform.position.x >= 50f)
                             {
                                 rb.velocity = Vector2.zero;
                                 
@@ -79,7 +79,7 @@ public class Swipe : MonoBehaviour
                         else if (dir < 0)
                         {
                             rb.velocity = new Vector2(-100f, 0);
-                            if (recTransform.position.x <= -50f)
+                            if (rectTransform.position.x <= -50f)
                             {
                                 rb.velocity = Vector2.zero;
 
