@@ -125,9 +125,9 @@ public class DriftManager : MonoBehaviour
         goTextObj.SetActive(false);
     }
 
-    void GenerateLevel(int levelNumber)
+    void GenerateLevel(int sectorCount)
     {
-        for (int i = 0; i < levelNumber; i++)
+        for (int i = 0; i < sectorCount; i++)
         {
 
             // The road is placed first, so the object below uses the roadY of the sector just
@@ -158,9 +158,9 @@ public class DriftManager : MonoBehaviour
         {
             // The integer overload excludes the max, so this yields 0 or 1 and exactly one branch
             // runs.
-            int offset = Random.Range(0, 2);
+            int botType = Random.Range(0, 2);
 
-            if (offset == 0)
+            if (botType == 0)
             {
                 trafficLeftY += 2700;
                 // Moves the prefab asset's own transform before cloning it. With
@@ -171,7 +171,7 @@ public class DriftManager : MonoBehaviour
                 prefab.transform.SetParent(GameObject.FindGameObjectWithTag("Traffic").transform, false);
             }
 
-            if (offset == 1)
+            if (botType == 1)
             {
                 trafficLeftY += 2700;
                 trafficBots_2.transform.position = new Vector3(70, trafficLeftY, -20);
