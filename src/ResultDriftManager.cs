@@ -443,7 +443,7 @@ public class ResultDriftManager : MonoBehaviour
     /// Restores the level timer from the saved "startTime", or 20 when nothing is saved.
     /// </summary>
     void ResetTimer(){
-        if (PlayerPrefs.HasKey("startTime") == true)
+        if (PlayerPrefs.HasKey("startTime"))
         {
             Params.startTime = PlayerPrefs.GetInt("startTime");
         }
